@@ -1,0 +1,7 @@
+/// <summary>
+/// True while the game is paused.
+/// </summary>
+public class PauseQuit
+{
+    public static bool isPause = false;
+}
