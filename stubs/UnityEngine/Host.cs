@@ -15,6 +15,7 @@ public static class Host
     static readonly List<Coroutine> routines = new();
     static readonly Dictionary<(Type, string), MethodInfo> methods = new();
     internal static bool building, makingPrefab;
+    internal const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
     // Registers a scene under the next build index; build makes its objects as a scene file would.
     public static void AddScene(string name, Action build) => scenes.Add((name, build));
@@ -30,7 +31,7 @@ public static class Host
 
     // Sets a serialized field, private ones too, as the scene file does.
     public static void Set(object target, string field, object value) =>
-        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
+        target.GetType().GetField(field, Members).SetValue(target, value);
 
     // A fresh engine: no objects, scenes, coroutines or stored settings, normal time.
     public static void Reset()
@@ -101,7 +102,7 @@ public static class Host
         if (!methods.TryGetValue((type, message), out MethodInfo method))
         {
             for (Type t = type; method == null && t != null; t = t.BaseType)
-                method = t.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+                method = t.GetMethod(message, Members | BindingFlags.DeclaredOnly);
             methods[(type, message)] = method;
         }
         method?.Invoke(target, BindingFlags.DoNotWrapExceptions, null, args, null);

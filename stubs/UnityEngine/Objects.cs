@@ -39,7 +39,7 @@ public class Object
         foreach (KeyValuePair<Object, Object> pair in map)
         {
             if (pair.Key is not Component) continue;
-            foreach (FieldInfo field in pair.Key.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+            foreach (FieldInfo field in pair.Key.GetType().GetFields(Host.Members))
             {
                 if (!field.IsPublic && !field.IsDefined(typeof(SerializeField))) continue;
                 object value = field.GetValue(pair.Key);
