@@ -28,7 +28,7 @@ using UnityEngine.SceneManagement;
 	    void Update()
 	    {
 	       // Once the count is reached, the matching branch runs every frame until the scene
-	       // changes.
+	       // changes; the resume branches run once and start the count again.
 	       if(AnimTimer>=40 && isPlayBtn)
 	        {
 			    Rest();
@@ -56,10 +56,14 @@ using UnityEngine.SceneManagement;
 			    LifeNumber.isFail = false;
 			    PlayerPrefsManager.RemoveCoins(10);
 			    losePopUp.EnableAll();
+			    isResumeAgainBtn = animPlaying = false;
+			    AnimTimer = 0;
 		    }
 		    else if (AnimTimer >= 40 && isResumeBtn)
 		    {
 				losePopUp.EnableAll();
+				isResumeBtn = animPlaying = false;
+				AnimTimer = 0;
 		    }
 	   
 		    else if(animPlaying==true)

@@ -73,6 +73,10 @@ public class LevelUiTests : Play
         Assert.True(game.levelObjectsUI.activeSelf && !popUp.activeSelf);
         Assert.Equal(50 - coins, PlayerPrefs.GetInt(PlayerPrefsManager.COINS_KEY));
         Assert.Equal((coins / 10, coins == 0), (LifeNumber.lifeNumber, LifeNumber.isFail));
+        popUp.SetActive(true);
+        Host.Frame();
+        Assert.True(popUp.activeSelf);
+        Assert.Equal(50 - coins, PlayerPrefs.GetInt(PlayerPrefsManager.COINS_KEY));
     }
 
     [Fact]
