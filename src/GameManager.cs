@@ -67,7 +67,7 @@ public class GameManager : MonoBehaviour
         // Tokens start half a tile left of the first column, off the board, at position 0.
         for (int i = 0; i <= NumberOfPlayer - 1; i++)
         {
-            PlayerDice p = Instantiate(playerDice, tilePosition, Quaternion.identity) as PlayerDice;
+            PlayerDice p = Instantiate(playerDice, tilePosition, Quaternion.identity);
             p.GetComponent<SpriteRenderer>().color = playerDiceColor[i];
             p.name = "Player " + (i + 1);
             p.TargetPosition = tilePosition;
@@ -92,7 +92,7 @@ public class GameManager : MonoBehaviour
         {
             for (int i = 0; i < 10; i++) //x locations of the tiles 
             {
-                Tile t = Instantiate(tile, new Vector3(tileWidthSizeX * i, tileHeightSizeY * indexY, 0), Quaternion.identity) as Tile;
+                Tile t = Instantiate(tile, new Vector3(tileWidthSizeX * i, tileHeightSizeY * indexY, 0), Quaternion.identity);
                 t.transform.SetParent(transform);
                 // Plain left-to-right number; the rows 11–20, 31–40 and so on are renumbered below
                 // so the path snakes.
@@ -149,8 +149,8 @@ public class GameManager : MonoBehaviour
         statusText.text = "Please wait!";
 
         //Generate Dice
-        GameObject diceClone = Instantiate(orignalDice, dicePlayCam.position, Quaternion.Euler(Random.Range(0, 180), Random.Range(0, 180), Random.Range(0, 180))) as GameObject;
-        Rigidbody rg = diceClone.gameObject.GetComponent<Rigidbody>();
+        GameObject diceClone = Instantiate(orignalDice, dicePlayCam.position, Quaternion.Euler(Random.Range(0, 180), Random.Range(0, 180), Random.Range(0, 180)));
+        Rigidbody rg = diceClone.GetComponent<Rigidbody>();
 
         //Adding Torque force for dice turning 
         turningSpeed = PlayerPrefsManager.GetDiceTurningSpeed();
@@ -173,7 +173,7 @@ public class GameManager : MonoBehaviour
             }
             else
             {
-                statusText.text = player.name.ToString() + " Dice moving..!";
+                statusText.text = player.name + " Dice moving..!";
             }
             yield return null;
         }
@@ -193,7 +193,7 @@ public class GameManager : MonoBehaviour
         }
         else
         {
-            statusText.text = player.name.ToString() + " Dice Count: " + diceCount;
+            statusText.text = player.name + " Dice Count: " + diceCount;
         }
         // Sets TargetPosition before the slide loop below reads it.
         GotoTileDirect(player);
@@ -208,7 +208,7 @@ public class GameManager : MonoBehaviour
             }
             else
             {
-                statusText.text = player.name.ToString() + " adding " + diceCount;
+                statusText.text = player.name + " adding " + diceCount;
             }
             yield return null;
         }
@@ -285,7 +285,7 @@ public class GameManager : MonoBehaviour
             }
             else
             {
-                statusText.text = player.name.ToString() + ": something on " + startPo;
+                statusText.text = player.name + ": something on " + startPo;
             }
             // The number jumps at once; MoveAndWait then slides the token there.
             player.CurrentPositionNum = endPo;
@@ -314,7 +314,7 @@ public class GameManager : MonoBehaviour
             }
             else
             {
-                statusText.text = player.name.ToString() + " moving on " + player.CurrentPositionNum;
+                statusText.text = player.name + " moving on " + player.CurrentPositionNum;
             }
             yield return null;
         }
@@ -338,7 +338,7 @@ public class GameManager : MonoBehaviour
             }
             else
             {
-                statusText.text = player.name.ToString() + ": WON the Match!!!";
+                statusText.text = player.name + ": WON the Match!!!";
             }
             WinMatch(player);
         }
@@ -401,7 +401,7 @@ public class GameManager : MonoBehaviour
             }
             else
             {
-                winnerText.text = ("Congratulation " + player.name.ToString() + " Won the Match Superb!!!");
+                winnerText.text = ("Congratulation " + player.name + " Won the Match Superb!!!");
             }
         }
 
@@ -413,7 +413,7 @@ public class GameManager : MonoBehaviour
             }
             else
             {
-                winnerText.text = ("Congratulation " + player.name.ToString() + " Won the Match Superb!!!");
+                winnerText.text = ("Congratulation " + player.name + " Won the Match Superb!!!");
             }
         }
         StopCoroutine("getDiceCount");

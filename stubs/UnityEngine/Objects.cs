@@ -72,7 +72,6 @@ public class GameObject : Object
     public string tag = "Untagged";
     public bool activeSelf { get; private set; } = true;
     public Transform transform { get; }
-    public GameObject gameObject => this;
     public bool activeInHierarchy => activeSelf && (transform.parent is null || transform.parent.gameObject.activeInHierarchy);
 
     // A Transform type among the components (RectTransform) becomes the object's transform.
