@@ -104,10 +104,9 @@ public class GameManager : MonoBehaviour
                     // Reversed rows count right to left: in row indexY 1, column i 0 gives
                     // 10-1+10+1 = 20 and column i 9 gives 11.
                     t.TileNumber = (10 - (i + 1)) + (10 * indexY) + 1;
-                    // 10 - (10 - i) is just i, so the column and x position stay the same; only
-                    // the number is mirrored.
-                    t.x = ((10 - (10 - i)) * tileWidthSizeX) + tileWidthSizeX / 2;
-                    t.indexX = 10 - (10 - i) + 1;
+                    // The column and x position stay the same; only the number is mirrored.
+                    t.x = (i * tileWidthSizeX) + tileWidthSizeX / 2;
+                    t.indexX = i + 1;
                     t.isLeft = true;
                 }
                 else
