@@ -240,8 +240,8 @@ public class GameManager : MonoBehaviour
         player.CurrentPositionNum += diceCount;
         if (player.CurrentPositionNum < 101)
         {
-            int CurrentPowerPosition = (int)player.CurrentPositionNum;
-            player.TargetPosition = new Vector3(tiles[CurrentPowerPosition].x, tiles[CurrentPowerPosition].y, 0);
+            int CurrentTileNumber = (int)player.CurrentPositionNum;
+            player.TargetPosition = new Vector3(tiles[CurrentTileNumber].x, tiles[CurrentTileNumber].y, 0);
         }
         else
             player.CurrentPositionNum -= diceCount;
