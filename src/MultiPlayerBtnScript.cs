@@ -12,9 +12,8 @@ public class MultiPlayerBtnScript : MonoBehaviour {
         AudioSource audio = GetComponent<AudioSource>();
         MusicPlayer.Instance.SelectSound(audio);
 
-        bool IsSinglePlayer = false;
         MultiPlayerCheck.Instance.NumberOfPlayer = NumberOfPlayer;
-        MultiPlayerCheck.Instance.IsSinglePlayer = IsSinglePlayer;
+        MultiPlayerCheck.Instance.IsSinglePlayer = false;
         PauseQuit.isPause = false;
         LevelManger.Instance.LoadLevel("Level1");
     }
