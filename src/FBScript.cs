@@ -61,7 +61,7 @@ public class FBScript : MonoBehaviour {
 		Transform friendListTransform = DialogLoggedIn.transform.FindChild ("ListContainer").FindChild ("FriendList");
 		// Parenting under a layout can rescale the new row, so its scale is set back to one below.
 		myFriend.transform.SetParent(friendListTransform);
-		myFriend.transform.GetComponent<RectTransform>().localScale =  new Vector3(1f, 1f, 1f);
+		myFriend.transform.GetComponent<RectTransform>().localScale =  Vector3.one;
 		myFriend.GetComponentInChildren<Text> ().text = name;
 		Image friendPhoto = myFriend.GetComponentInChildren<Image>();
 		//assign the fb photo to friendPhoto
