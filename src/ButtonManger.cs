@@ -31,14 +31,14 @@ using UnityEngine.SceneManagement;
 	       // changes; the resume branches run once and start the count again.
 	       if(AnimTimer>=40 && isPlayBtn)
 	        {
-			    Rest();
+			    ResetProgress();
 			    AdManager.Instance.ShowInterstitial();
 			    MusicPlayer.Instance.StopMusic();
 			    LevelManger.Instance.LoadCurrentScene();
 		    }
 		    else if(AnimTimer>=40 && isMenuBtn)
 		    {
-			    Rest();
+			    ResetProgress();
 			    AdManager.Instance.ShowInterstitial();
 			    LevelManger.Instance.LoadLevel("Start");
 		    }
@@ -73,7 +73,7 @@ using UnityEngine.SceneManagement;
 		    }
     }
 
-		void Rest()
+		void ResetProgress()
 		{
 			PlayerPrefsManager.SetAttemptNum(0);
 			CheckPoint.checkPointLocation = Vector3.zero;
